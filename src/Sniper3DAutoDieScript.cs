@@ -1,0 +1,21 @@
+using UnityEngine;
+using System.Collections;
+
+public class Sniper3DAutoDieScript : MonoBehaviour {
+
+	public int DieAfterSeconds;
+
+	// Use this for initialization
+	IEnumerator Start () {
+		while (!Constants.BeginPressed) {
+			yield return null;
+		}
+		EnemyScript enemy = GetComponent<EnemyScript>();
+		enemy.DieAfter(DieAfterSeconds);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+}
