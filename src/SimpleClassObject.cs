@@ -4,7 +4,7 @@ using UnityEngine;
 /// <summary>
 /// Mixes a Guid and a Unity Vector3 with a string and a float.
 /// </summary>
-public class SampleObject
+public class SimpleClassObject
 {
     public string StringProperty {get;set;}
     public float FloatProperty { get; set; }

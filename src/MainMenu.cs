@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class MainMenu : MonoBehaviour {
+
+	void OnPlayButtonPressed () {
+		RENDALOR.gameplayOver = false;
+		Application.LoadLevel ("Gameplay");
+	}
+}
