@@ -63,13 +63,12 @@ public class SimpleSmoothMouseLook : MonoBehaviour
 			_mouseAbsolute.x = Mathf.Clamp(_mouseAbsolute.x, -clampInDegrees.x * 0.5f, clampInDegrees.x * 0.5f);
 		
 		// Then clamp and apply the global y value.
+		if(clampInDegrees.y < 360)
+			_mouseAbsolute.y = Mathf.Clamp(_mouseAbsolute.y, -clampInDegrees.y * 0.5f, clampInDegrees.y * 0.5f);
 		var xRotation = Quaternion.AngleAxis(-_mouseAbsolute.y, targetOrientation * Vector3.right);
 		if (missFrame==false)
 		transform.localRotation = xRotation;
 			
-		if(clampInDegrees.y < 360)
-			_mouseAbsolute.y = Mathf.Clamp(_mouseAbsolute.y, -clampInDegrees.y * 0.5f, clampInDegrees.y * 0.5f);
-		
 		if (missFrame==false)
 		transform.localRotation *= targetOrientation;
 		
