@@ -52,7 +52,7 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public bool activeSelf { get; private set; } = true;
 		public Transform transform => (Transform)components[0];
-		public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+		internal bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 		public Light light => GetComponent<Light>();
 
 		public GameObject() : this("New Game Object") { }
@@ -68,12 +68,14 @@ namespace UnityEngine
 		{
 			if (value == activeSelf)
 				return;
-			foreach (Behaviour behaviour in value ? new Behaviour[0] : GetComponentsInChildren<Behaviour>())
-				if (behaviour.enabled)
-					Host.Call(behaviour, "OnDisable");
+			if (!value)
+				foreach (Behaviour behaviour in GetComponentsInChildren<Behaviour>())
+					if (behaviour.enabled)
+						Host.Call(behaviour, "OnDisable");
 			activeSelf = value;
-			foreach (Behaviour behaviour in value ? GetComponentsInChildren<Behaviour>() : new Behaviour[0])
-				Host.Wake(behaviour);
+			if (value)
+				foreach (Behaviour behaviour in GetComponentsInChildren<Behaviour>())
+					Host.Wake(behaviour);
 		}
 
 		internal Component Attach(Component part)
