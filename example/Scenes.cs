@@ -3,12 +3,7 @@ using UnityEngine;
 // The engine's host part: the scenes that the Unity editor would hold, built in code.
 public static class Scenes
 {
-	public static T Add<T>(string name, Transform parent) where T : Component
-	{
-		var gameObject = new GameObject(name);
-		gameObject.transform.parent = parent;
-		return gameObject.AddComponent<T>();
-	}
+	public static T Add<T>(string name, Transform parent) where T : Component => Empty(name, parent).gameObject.AddComponent<T>();
 
 	static Transform Empty(string name, Transform parent, bool active = true)
 	{
