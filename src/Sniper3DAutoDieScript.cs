@@ -10,8 +10,7 @@ public class Sniper3DAutoDieScript : MonoBehaviour {
 		while (!Constants.BeginPressed) {
 			yield return null;
 		}
-		EnemyScript enemy = GetComponent<EnemyScript>();
-		enemy.DieAfter(DieAfterSeconds);
+		GetComponent<EnemyScript>().DieAfter(DieAfterSeconds);
 	}
 	
 	// Update is called once per frame

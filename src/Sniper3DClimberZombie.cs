@@ -95,8 +95,7 @@ public class Sniper3DClimberZombie : MonoBehaviour {
 				if (en != null && en.IsAlive)
 					en.setDamage (1000f, e.target.transform.position);
 				
-				EnemyScript enemy = GetComponent<EnemyScript> ();
-				enemy.OnStaticTargetReachedLocal();
+				e.OnStaticTargetReachedLocal();
 				break;
 			}
 			

@@ -150,8 +150,7 @@ public class Sniper3DLevelManager : MonoBehaviour {
 		Constants.CurrentLevelRequiresSniper = true;
 
 		// setup our level to load from the xml data
-			LevelData ld = LevelDataLoader.Instance.getLevelData (Constants.CURRENT_EPISODE, CurrentLevel - 1);
-			RENDALOR.currentLevelData = ld;
+		RENDALOR.currentLevelData = LevelDataLoader.Instance.getLevelData (Constants.CURRENT_EPISODE, CurrentLevel - 1);
  
 		// Start gameplay.
 		FindObjectOfType<MainMenu> ().SendMessage ("OnPlayButtonPressed");
