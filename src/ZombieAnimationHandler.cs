@@ -43,9 +43,9 @@ public class ZombieAnimationHandler : MonoBehaviour
 		Stand
 	}
 
-	private UnityEngine.Animator _Animator;
+	private Animator _Animator;
 
-	public UnityEngine.Animator AnimatorComponent
+	public Animator AnimatorComponent
     {
 		get
         {
